@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Creates one falling ball at spawnPoint. BtnPlay, BtnShuffle, BtnDeadState and each passing ball
+/// call Spawn.
+/// </summary>
+public class BolasSpawner : MonoBehaviour {
+    private int temp;
+    private int c;
+
+    GameObject scoreManagerGO;
+    ScoreManager scoreManager;
+
+    public GameObject Bola;
+    public Material Rojo;
+    public Material Gris;
+    public Material Negro;
+
+    public Transform spawnPoint;
+
+    // Use this for initialization
+    void Start () {
+        scoreManagerGO = GameObject.Find("Managers");
+        scoreManager = (ScoreManager)scoreManagerGO.GetComponent(typeof(ScoreManager));
+
+    }
+	
+
+    public void Spawn()
+    {
+        // The integer overload excludes the upper bound, so temp is 0, 1 or 2 with equal chance.
+        temp = Random.Range(0, 3);
+        switch (temp)
+        {
+            case 0:
+                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation);
+                Bola.GetComponent<Renderer>().material = Gris;
+
+
+                break;
+            case 1:
+                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation);
+                Bola.GetComponent<Renderer>().material = Rojo;
+                break;
+            case 2:
+                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation);
+                Bola.GetComponent<Renderer>().material = Negro;
+                break;
+        }
+    }
+
+
+    // Update is called once per frame
+    void Update () {
+        
+    }
+}
