@@ -18,6 +18,19 @@ public class AchievementsManager : MonoBehaviour {
 void Start () {
 
         Instancia = this;
+
+        // Nothing is reported until the user is signed in.
+        Social.localUser.Authenticate((bool success) =>
+        {
+            if (success)
+            {
+                Debug.Log("usuario autenticado");
+            }
+            else
+            {
+                Debug.Log("fallaste okama");
+            }
+        });
     }
 
     /// <summary>

@@ -29,6 +29,8 @@ public class AdsManager : MonoBehaviour {
     void Start()
     {
         Instancia = this;
+        // The game opens on the menu.
+        showBannerAdMenu();
     }
 
     public void showBannerAdMenu()
