@@ -78,7 +78,14 @@ public class GameObject : Object
     public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
     public static GameObject Find(string name) => Scene.objects.FirstOrDefault(g => g.name == name);
     public static GameObject FindWithTag(string tag) => Scene.objects.FirstOrDefault(g => g.tag == tag);
+
+    public void SendMessage(string methodName, SendMessageOptions options)
+    {
+        foreach (var m in components.OfType<MonoBehaviour>().ToList()) m.Call(methodName);
+    }
 }
+
+public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 public class Transform : Component
 {
@@ -170,6 +177,37 @@ public class Collider : Component { public bool isTrigger; }
 public class BoxCollider : Collider { public Vector3 size; }
 
 public class Collision { public GameObject gameObject; }
+
+// An orthographic camera: its size is half the screen's height in world units.
+public class Camera : Component
+{
+    public float orthographicSize;
+
+    public static Camera main => Scene.objects.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+
+    public Ray ScreenPointToRay(Vector3 position)
+    {
+        float unit = 2 * orthographicSize / Screen.height;
+        Vector3 p = transform.position;
+        return new Ray { origin = new Vector3(p.x + (position.x - Screen.width / 2f) * unit, p.y + (position.y - Screen.height / 2f) * unit, p.z) };
+    }
+}
+
+public struct Ray { public Vector3 origin; }
+
+public struct RaycastHit { public Transform transform; }
+
+public static class Physics
+{
+    // The ray goes straight into the screen: it hits the first box that holds its point in x and y.
+    public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+    {
+        var box = Scene.objects.Select(g => g.GetComponent<BoxCollider>()).FirstOrDefault(b => b != null
+            && Math.Abs(b.transform.position.x - ray.origin.x) * 2 <= b.size.x && Math.Abs(b.transform.position.y - ray.origin.y) * 2 <= b.size.y);
+        hitInfo = new RaycastHit { transform = box?.transform };
+        return box != null;
+    }
+}
 
 public static class Scene
 {
