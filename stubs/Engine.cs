@@ -85,7 +85,7 @@ public class GameObject : Object
     }
 }
 
-public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+public enum SendMessageOptions { DontRequireReceiver }
 
 public class Transform : Component
 {
@@ -116,9 +116,9 @@ public struct Quaternion { }
 
 public struct Color
 {
-    public float r, g, b, a;
+    public float r, g, b;
 
-    public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
+    public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
 }
 
 public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -166,10 +166,7 @@ public class AudioSource : Component
 {
     public AudioClip clip;
 
-    public void Play()
-    {
-        if (clip != null) Console.WriteLine("sound: " + clip.name);
-    }
+    public void Play() => Console.WriteLine("sound: " + clip.name);
 }
 
 public class Collider : Component { public bool isTrigger; }
