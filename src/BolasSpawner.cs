@@ -33,18 +33,15 @@ public class BolasSpawner : MonoBehaviour {
         switch (temp)
         {
             case 0:
-                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation);
-                Bola.GetComponent<Renderer>().material = Gris;
+                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation).GetComponent<Renderer>().material = Gris;
 
 
                 break;
             case 1:
-                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation);
-                Bola.GetComponent<Renderer>().material = Rojo;
+                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation).GetComponent<Renderer>().material = Rojo;
                 break;
             case 2:
-                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation);
-                Bola.GetComponent<Renderer>().material = Negro;
+                Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation).GetComponent<Renderer>().material = Negro;
                 break;
         }
     }

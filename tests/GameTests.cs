@@ -42,8 +42,12 @@ public class GameTests
     {
         Assert.Equal("Menu | bars Gris Rojo Negro | balls 0", host.Command("tap 100 960"));
         BtnShuffle.Instancia.SHUFFLE = true;
+        Random.InitState(Seed);
         Assert.Equal("Running | bars Gris Rojo Negro | balls 1", host.Command("tap 540 960"));
         Assert.False(BtnShuffle.Instancia.SHUFFLE);
+        // The seed's first colour is Negro: the new ball takes it and the prefab keeps Gris.
+        Assert.Equal("Negro", GameObject.FindWithTag("gris").GetComponent<Renderer>().material.name);
+        Assert.Equal("Gris", GameObject.Find("Managers").GetComponent<BolasSpawner>().Bola.GetComponent<Renderer>().material.name);
     }
 
     [Fact]
