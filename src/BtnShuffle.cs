@@ -3,8 +3,8 @@ using UnityEngine;
 public class BtnShuffle : MonoBehaviour {
 
     bool shufflemode;
-    int c;
-    int scoreC;
+    int tema;
+    int framesTema;
 
     BolasSpawner bolasSpawner;
 
@@ -27,16 +27,16 @@ public class BtnShuffle : MonoBehaviour {
         {
             // Each theme is applied every frame for 300 frames, then a new one from 1 to 7 is
             // chosen and applied on the next frame. At 60 fps that is about 5 seconds.
-            if (scoreC < 300)
+            if (framesTema < 300)
             {
-                ColorManager.Instancia.cambiarTema(c);
-                scoreC++;
+                ColorManager.Instancia.cambiarTema(tema);
+                framesTema++;
 
             }
             else
             {
-                c = UnityEngine.Random.Range(1, 8);
-                scoreC = 0;
+                tema = UnityEngine.Random.Range(1, 8);
+                framesTema = 0;
 
             }
         }
@@ -48,10 +48,10 @@ public class BtnShuffle : MonoBehaviour {
     {
         if (activar)
         {
-            // The upper bound 8 is exclusive, so themes 1 to 7. scoreC is not reset here, so the
-            // first theme can last fewer than 300 frames.
-            c = UnityEngine.Random.Range(1, 8);
-            ColorManager.Instancia.cambiarTema(c);
+            // The upper bound 8 is exclusive, so themes 1 to 7. framesTema is not reset here, so
+            // the first theme can last fewer than 300 frames.
+            tema = UnityEngine.Random.Range(1, 8);
+            ColorManager.Instancia.cambiarTema(tema);
             shufflemode = true;
 
             // This is reported on every activation, and it only reaches the platform when the user
