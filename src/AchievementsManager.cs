@@ -45,13 +45,13 @@ void Start () {
     /// Codes 0 to 5 are the score achievements for 15, 30, 50, 80, 100 and 150 points, and 6 is
     /// shuffle mode. Any other code is ignored.
     /// </summary>
-    public void Logros(int a)
+    public void Logros(int logro)
     {
         // With no signed-in user nothing is sent and nothing is queued, so an achievement earned
         // while signed out has to be reported again later.
         if (Social.localUser.authenticated)
         {
-            switch (a)
+            switch (logro)
             {
                 case 0: // 15 puntos
                     // The callback runs asynchronously and only logs the outcome. A failed report
