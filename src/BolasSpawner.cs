@@ -5,7 +5,6 @@ using UnityEngine;
 /// call Spawn.
 /// </summary>
 public class BolasSpawner : MonoBehaviour {
-    private int temp;
     private int c;
 
     GameObject scoreManagerGO;
@@ -28,9 +27,8 @@ public class BolasSpawner : MonoBehaviour {
 
     public void Spawn()
     {
-        // The integer overload excludes the upper bound, so temp is 0, 1 or 2 with equal chance.
-        temp = Random.Range(0, 3);
-        switch (temp)
+        // The integer overload excludes the upper bound, so it gives 0, 1 or 2 with equal chance.
+        switch (Random.Range(0, 3))
         {
             case 0:
                 Instantiate(Bola, spawnPoint.transform.position, spawnPoint.transform.rotation).GetComponent<Renderer>().material = Gris;
